@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public static class Play
 {
     public static GameManager_script manager;
-    public static GameObject player;
+    static GameObject player;
     static HashSet<(Collider2D a, Collider2D b)> touching = new();
 
     public static void Main()
