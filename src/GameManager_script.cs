@@ -16,7 +16,7 @@ public class GameManager_script : MonoBehaviour
     private string[] months = new string[] {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sept", "Oct", "Nov", "Dec"};
     
     private int score = 0;
-    int i = 0;
+    int month = 0;
     
     // Start is called before the first frame update
     void Start()
@@ -43,10 +43,10 @@ public class GameManager_script : MonoBehaviour
 
     public void ChangeMonth()
     {
-        i++;
+        month++;
 
-        if (months.Length > i)
-            txtMonth.text = months[i];
+        if (months.Length > month)
+            txtMonth.text = months[month];
         else
         {
             txtMonth.text = months[0];
