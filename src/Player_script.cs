@@ -51,9 +51,7 @@ public class Player_script : MonoBehaviour
         moveHorizontal = Input.GetAxis("Horizontal");
         moveVertical = Input.GetAxis("Vertical");
 
-        Vector2 newPos = new Vector2(moveHorizontal, moveVertical);
-
-        rb2D.velocity = newPos * speed;
+        rb2D.velocity = new Vector2(moveHorizontal, moveVertical) * speed;
 
         // Clamps the position each step, so velocity can never carry the player past the bounds.
         rb2D.position = new Vector2(Mathf.Clamp(rb2D.position.x, boundary.xMin, boundary.xMax), Mathf.Clamp(rb2D.position.y, boundary.yMin, boundary.yMax));
